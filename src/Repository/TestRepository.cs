@@ -31,9 +31,6 @@ namespace Dorlevel.EFatura.DataObjects.Repository
         {
             if (string.IsNullOrEmpty(connectionString))
                 throw new Exception("ConnectionString is not configured");
-            // The provider type is stored before the factory lookup, so GetProviderType reports
-            // the new type even when GetFactory below throws.
-            _providerType = providerType;
             string provider = string.Empty;
             switch (providerType)
             {
@@ -57,6 +54,7 @@ namespace Dorlevel.EFatura.DataObjects.Repository
             // A null schema is stored as empty, so _schema is never null.
             _schema = string.IsNullOrEmpty(schema) ? string.Empty : schema;
             _connectionString = connectionString;
+            _providerType = providerType;
         }
 
         public DbConnection CreateConnection()
