@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using Dorlevel.EFatura.DataObjects;
 using Xunit;
 
 namespace Dorlevel.EFatura.DataObjects.Tests

@@ -1,10 +1,10 @@
 using System;
+using System.Data.Common;
 using System.Data.OracleClient;
 using System.Data.SqlClient;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Dorlevel.EFatura.DataObjects;
 using Dorlevel.EFatura.DataObjects.Repository;
 using Stubs.SqlServer;
 using Xunit;
@@ -59,8 +59,9 @@ namespace Dorlevel.EFatura.DataObjects.Tests
         {
             TestRepository repository = new TestRepository();
             repository.Configure(connectionString, "DORLEVEL", providerType);
-            Assert.IsType(connectionType, repository.CreateConnection());
-            Assert.Equal(connectionString, repository.CreateConnection().ConnectionString);
+            DbConnection connection = repository.CreateConnection();
+            Assert.IsType(connectionType, connection);
+            Assert.Equal(connectionString, connection.ConnectionString);
             Assert.IsType(adapterType, repository.CreateDataAdapter());
             Assert.IsType(builderType, repository.CreateCommandBuilder());
         }
