@@ -28,14 +28,6 @@ namespace Dorlevel.EFatura.DataObjects.Tests
         }
 
         [Fact]
-        public void Configure_SqlServer_ReportsItsProviderType()
-        {
-            TestRepository repository = new TestRepository();
-            repository.Configure(SqlConnectionString, "DORLEVEL", ProviderType.SystemDataSqlClient);
-            Assert.Equal(ProviderType.SystemDataSqlClient, repository.GetProviderType());
-        }
-
-        [Fact]
         public void Configure_EmptyConnectionString_IsRefused()
         {
             Exception error = Assert.Throws<Exception>(() => new TestRepository().Configure("", "DORLEVEL", ProviderType.SystemDataSqlClient));
@@ -55,10 +47,11 @@ namespace Dorlevel.EFatura.DataObjects.Tests
         [Theory]
         [InlineData(ProviderType.SystemDataSqlClient, SqlConnectionString, typeof(SqlConnection), typeof(SqlDataAdapter), typeof(SqlCommandBuilder))]
         [InlineData(ProviderType.SystemDataOracleClient, "Data Source=ORCL", typeof(OracleConnection), typeof(OracleDataAdapter), typeof(OracleCommandBuilder))]
-        public void Create_GivesTheConfiguredProvidersObjects(ProviderType providerType, string connectionString, Type connectionType, Type adapterType, Type builderType)
+        public void Configure_ReportsItsProviderType_AndCreatesThatProvidersObjects(ProviderType providerType, string connectionString, Type connectionType, Type adapterType, Type builderType)
         {
             TestRepository repository = new TestRepository();
             repository.Configure(connectionString, "DORLEVEL", providerType);
+            Assert.Equal(providerType, repository.GetProviderType());
             DbConnection connection = repository.CreateConnection();
             Assert.IsType(connectionType, connection);
             Assert.Equal(connectionString, connection.ConnectionString);
