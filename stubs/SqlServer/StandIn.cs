@@ -69,7 +69,7 @@ namespace Stubs.SqlServer
         static void Converse(NetworkStream stream)
         {
             byte type;
-            while (ReadMessage(stream, out type) != null)
+            while (ReadMessage(stream, out type))
             {
                 if (type == PreLogin)
                     Send(stream, PreLoginReply());
@@ -81,26 +81,23 @@ namespace Stubs.SqlServer
         }
 
         /// <summary>
-        /// Reads the packets of one message up to the one marked last; null when the client has
-        /// closed the connection.
+        /// Reads the packets of one message up to the one marked last and gives its type; false
+        /// when the client has closed the connection. The stand-in needs no more of it.
         /// </summary>
-        static byte[] ReadMessage(Stream stream, out byte type)
+        static bool ReadMessage(Stream stream, out byte type)
         {
-            MemoryStream message = new MemoryStream();
             type = 0;
             byte[] header = new byte[8];
             do
             {
                 if (!ReadExactly(stream, header))
-                    return null;
+                    return false;
                 type = header[0];
-                byte[] data = new byte[((header[2] << 8) | header[3]) - header.Length];
-                if (!ReadExactly(stream, data))
-                    return null;
-                message.Write(data, 0, data.Length);
+                if (!ReadExactly(stream, new byte[((header[2] << 8) | header[3]) - header.Length]))
+                    return false;
             }
             while ((header[1] & 0x01) == 0);
-            return message.ToArray();
+            return true;
         }
 
         static bool ReadExactly(Stream stream, byte[] buffer)
