@@ -344,7 +344,7 @@ namespace Dorlevel.EFatura.DataObjects
         //sql&ora
         public static readonly string GetToBeMigratedEnvelopes = "SELECT INCKEYNO,ZARFID,ZARFTIP,TIP FROM {0}TBLEFATZARF WHERE XMLBYTES IS NULL AND SUBE_KODU=@SUBEKODU AND TARIH BETWEEN @STARTDATE AND @ENDDATE ORDER BY INCKEYNO";
         //sql&ora
-        public static readonly string MigrateZarf = "UPDATE {0}TBLEFATZARF SET XMLBYTES=@XMLBYTES,XMLVERI=' ' WHERE ZARFID=@ZARFID";
+        public static readonly string MigrateZarf = "UPDATE {0}TBLEFATZARF SET XMLBYTES=@XMLBYTES,XMLVERI=' ' WHERE INCKEYNO=@INCKEYNO";
         #endregion
 
         #region EArsiv

@@ -40,5 +40,13 @@ namespace Dorlevel.EFatura.DataObjects.Tests
                 Assert.Equal(Regex.Matches(sql, @"\{0\}").Count, Regex.Matches(filled, @"(INTO|FROM|JOIN|UPDATE|TABLE)\s+DORLEVEL\.\.[A-Z]").Count);
             }
         }
+
+        [Fact]
+        public void MigrateZarf_UpdatesOnlyTheListedEnvelope()
+        {
+            // A ZARFID can repeat under other branches and types: only the INCKEYNO that
+            // GetToBeMigratedEnvelopes lists picks one row.
+            Assert.EndsWith(" WHERE INCKEYNO=@INCKEYNO", SqlStrings.MigrateZarf);
+        }
     }
 }

@@ -90,9 +90,10 @@ namespace Dorlevel.EFatura.DataObjects.Repository
             }
             finally
             {
-                // Close is called only when Open succeeded.
+                // Close is called only when Open succeeded; Dispose releases the connection either way.
                 if (connection.State == ConnectionState.Open)
                     connection.Close();
+                connection.Dispose();
             }
         }
     }
